@@ -203,7 +203,7 @@ public class MenuManager : MonoBehaviour
 		} 
 		else if (PlanetContInt == 2) 
 		{
-			ChangePanelBuy ("MarsBuy", MoonBuy, MarsBuy, MarsBtn);
+			ChangePanelBuy ("MarsBuy", EarthBuy, MarsBuy, MarsBtn);
 		} 
 		else if (PlanetContInt == 3) 
 		{
@@ -392,15 +392,15 @@ public class MenuManager : MonoBehaviour
 	public void btnSoundOnOff()
 	{
 		bool isAudioOn;
-		if (PlayerPrefs.GetInt("pause") == 0) 
+		if (PlayerPrefs.GetInt("sound") == 0) 
 		{
-			PlayerPrefs.SetInt("pause", 1);
+			PlayerPrefs.SetInt("sound", 1);
 			isAudioOn = true;
 			ImageSoundButton.sprite = SoundEnabled;
 		}
 		else 
 		{
-			PlayerPrefs.SetInt("pause", 0);
+			PlayerPrefs.SetInt("sound", 0);
 			isAudioOn = false;
 			ImageSoundButton.sprite = SoundDisabled;
 		}
