@@ -26,6 +26,7 @@ public class TestAds : MonoBehaviour
 	void Start () 
 	{
 		charText.text = "Загрузка данных..\n";
+		LANRIDORCloud.AddOnLoadListener(OnLoad);
 	}
 
 	void OnEnable()
