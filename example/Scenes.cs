@@ -25,7 +25,7 @@ public static class Scenes
 		return obj;
 	}
 
-	static GameObject[] Children(string name, int count, Transform parent, bool active)
+	public static GameObject[] Children(string name, int count, Transform parent, bool active)
 	{
 		return Enumerable.Range(0, count).Select(i => Child(name + i, parent, active)).ToArray();
 	}
