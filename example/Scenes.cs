@@ -45,15 +45,12 @@ public static class Scenes
 	public static MenuManager Menu()
 	{
 		GameObject camera = Child("Main Camera", null);
-		camera.AddComponent<Camera>();
 		new GameObject("GBNHZinit").AddComponent<GBNHZinit>();
 		GameObject obj = Inactive("MenuManager");
 		MenuManager menu = obj.AddComponent<MenuManager>();
-		menu.CameraMain = camera.GetComponent<Camera>();
 		menu.CameraAudioListener = camera.AddComponent<AudioListener>();
 		menu.PopupMainMenu = Child("PopupMainMenu", null);
 		menu.PopupLevels = Child("PopupLevels", null, false);
-		menu.PopupOptions = Child("PopupOptions", null, false);
 		menu.TextLoading = Child("TextLoading", null, false);
 		menu.TextLoadingLevel = Child("TextLoadingLevel", null, false);
 		menu.windowLoading = Child("windowLoading", null);
@@ -103,9 +100,7 @@ public static class Scenes
 		game.StarsDisabled = Children("StarDisabled", 3, game.PopupWin.transform, true);
 		game.TextScores = Child("TextScores", canvas.transform).AddComponent<Text>();
 		game.money = Child("money", game.PopupWin.transform).AddComponent<Text>();
-		GameObject camera = Child("Main Camera", null);
-		game.CameraMain = camera.AddComponent<Camera>();
-		game.CameraAudioListener = camera.AddComponent<AudioListener>();
+		game.CameraMain = Child("Main Camera", null).AddComponent<Camera>();
 		canvas.SetActive(true);
 		return game;
 	}

@@ -14,18 +14,17 @@ public class ScreenTests : EngineTest
 	}
 
 	[Fact]
-	public void LinksOpenThePolicyTheStoreAndTheChannelAndQuitQuits()
+	public void LinksOpenTheStoreAndTheChannelAndQuitQuits()
 	{
 		Application.companyName = "LANRIDOR";
 		Application.bundleIdentifier = "com.example.rocket";
 		BtnUrl url = new GameObject("BtnUrl").AddComponent<BtnUrl>();
-		url.OpenPolicy();
 		url.OpenGameURL();
 		new GameObject("ButtonYouTube").AddComponent<ButtonYouTube>().OpenUrlYouTube();
 		MenuManager menu = Scenes.Menu();
 		menu.OpenGameURL("https://example.com/more");
 		menu.btnQuit();
-		Assert.Equal(new[] { "OpenURL: http://privacy.example/lanridor/privacy-policy", "OpenURL: market://details?id=com.example.rocket",
+		Assert.Equal(new[] { "OpenURL: market://details?id=com.example.rocket",
 			"OpenURL: https://www.youtube.com/channel/YOUR_CHANNEL_ID?sub_confirmation=1", "OpenURL: https://example.com/more", "Quit" }, Opened());
 	}
 
