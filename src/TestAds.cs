@@ -36,7 +36,7 @@ public class TestAds : MonoBehaviour
 		//Подписка на событие
 		GBNHZinit.AddOnLoadListener(OnAdsLoad); 
 	}
-	void OnDesable()
+	void OnDisable()
 	{
 		GBNHZinit.RemoveOnLoadListener(OnAdsLoad);
 	}

@@ -153,7 +153,6 @@ public class ScreenTests : EngineTest
 		Text text = null;
 		TestAds Build(string bookId)
 		{
-			new GameObject("GBNHZinit").AddComponent<GBNHZinit>();
 			GameObject obj = Scenes.Inactive("TestAds");
 			TestAds screen = obj.AddComponent<TestAds>();
 			panel = Scenes.Child("loadingPanel", null, false);
@@ -161,18 +160,25 @@ public class ScreenTests : EngineTest
 			foreach (var (field, value) in new (string, object)[] { ("loadingPanel", panel), ("charText", text), ("bookId", bookId) })
 				typeof(TestAds).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(screen, value);
 			obj.SetActive(true);
-			Run(0.2f);
 			return screen;
 		}
 
+		new GameObject("GBNHZinit").AddComponent<GBNHZinit>();
 		Build("heroes");
+		Run(0.2f);
 		Assert.StartsWith("Загрузка данных..\n", text.text);
 		Assert.Contains("Не загружены данные по Crosspromo и Youtube\n", text.text);
 		Assert.Contains("0 - Ann (30) <color=red>100</color>\n1 - Bob (41) <color=red>7</color>\n", text.text);
 		Assert.False(panel.activeSelf);
 
+		// A screen switched off before the ad load ends is no longer called by it.
 		Engine.Reset();
+		new GameObject("GBNHZinit").AddComponent<GBNHZinit>();
+		Build("missing").gameObject.SetActive(false);
+		Text offText = text;
 		TestAds empty = Build("missing");
+		Run(0.2f);
+		Assert.Equal("", offText.text);
 		Assert.Equal("Загрузка данных..\nНе загружены данные по Crosspromo и Youtube\n", text.text);
 		empty.Reward();
 		Assert.Equal("Reward\n", text.text);
