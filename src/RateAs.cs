@@ -26,8 +26,7 @@ public class RateAs : MonoBehaviour
 
 	string GetEmail()
 	{
-		string result = string.Empty;
-		result = Application.companyName;
+		string result = Application.companyName;
 		// Lower-casing, trimming and removing spaces let differences in case and spacing still
 		// match. Unknown names yield an empty address.
 		result = result.ToLower ().Trim ().Replace (" ", string.Empty);
