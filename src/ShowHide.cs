@@ -4,23 +4,22 @@ public class ShowHide : MonoBehaviour {
 
 	public GameObject[] menu;
 	public GameObject[] btns;
-	bool b = false;
-	int i;
+	bool anyMenuActive = false;
 
 	void Update ()
 	{
 		// Buttons show only while at least one menu object is active; null menu entries are
 		// skipped.
-		b = false;
+		anyMenuActive = false;
 		foreach (GameObject item in menu) {
 			if (item != null) {
 				if (item.activeSelf) {
-					b = true;
+					anyMenuActive = true;
 				}
 			}
 		}
 		foreach (GameObject item in btns) {
-			item.SetActive (b);
+			item.SetActive (anyMenuActive);
 		}
 	}
 }
