@@ -74,8 +74,8 @@ public class Shop : MonoBehaviour {
             isShuttle = true;
             NextButton.SetActive(false);
             PreviusButton.SetActive(false);
-            foreach (GameObject A in Rockets)
-                A.SetActive(false);
+            foreach (GameObject rocket in Rockets)
+                rocket.SetActive(false);
             Rockets[4].SetActive(true);
             RocketNumber = 4;
             PlayerPrefs.SetInt("RocketNumber", 4);
