@@ -48,7 +48,7 @@ public class TestAds : MonoBehaviour
 		adsLoaded = true;
 		loadingPanel.SetActive(false);
 	}
-	void OnLoad(string id, bool succsess)
+	void OnLoad(string id, bool success)
 	{
 
 		// Only the sheet matching bookId is read; callbacks for other ids are ignored.
@@ -57,7 +57,7 @@ public class TestAds : MonoBehaviour
 			var data = LANRIDORCloud.ReadSheet<CharInfo>(bookId, "characters");
 			if (data != null)
 			{
-				charText.text += (succsess == false) ? "<color=red>Облако недоступно</color>\nЗагружены данные из <b>файла</b>\n" : "Облако доступно\nЗагружены данные из <b>облака</b>\n";
+				charText.text += (success == false) ? "<color=red>Облако недоступно</color>\nЗагружены данные из <b>файла</b>\n" : "Облако доступно\nЗагружены данные из <b>облака</b>\n";
 				for (int i = 0; i < data.Length; i++)
 				{
 					charText.text += i + " - " + data[i].name + " (" + data[i].age + ") <color=red>" + data[i].health + "</color>\n";
@@ -65,7 +65,7 @@ public class TestAds : MonoBehaviour
 			}
 			else
 			{
-				charText.text += (succsess == false) ? "<color=red>Облако недоступно</color>\nДанных в файле нет\n" : "Облако доступно\nДанных нет\n";
+				charText.text += (success == false) ? "<color=red>Облако недоступно</color>\nДанных в файле нет\n" : "Облако доступно\nДанных нет\n";
 			}
 			// The panel hides here only once ad data has also arrived.
 			balanceLoaded = true;
