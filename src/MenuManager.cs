@@ -376,7 +376,7 @@ public class MenuManager : MonoBehaviour
 			LoadLevelButtons();
 		}
 		// Загрузка Sound - вкл./выкл.
-		CameraAudioListener.enabled = (PlayerPrefs.GetInt("sound") == 1) ? true : false;
+		CameraAudioListener.enabled = PlayerPrefs.GetInt("sound") == 1;
 	}
 
 	// Разблокирование кнопок в окне--списке уровней
